@@ -531,6 +531,7 @@ namespace Brarovex
             temp.EndY = 0x00;
             temp.Data = tempData;
             temp.Map = tempMap;
+            temp.Enemies = new string[MapWidth, MapHeight];
             temp.Theme = 0x03;
 
             Levels.Add(temp);
@@ -595,11 +596,9 @@ namespace Brarovex
             // last level runs to LevelOffsetEnd.
             for (int x = 1; x < LevelStartOffsets.Count; x++)
             {
-                ReadLevel(LevelStartOffsets[x - 1], LevelStartOffsets[x]);
-                Levels.Last().Pointer = Pointers[x];
+                ReadLevel(LevelStartOffsets[x - 1], LevelStartOffsets[x], Pointers[x]);
             }
-            ReadLevel(LevelStartOffsets.Last(), LevelOffsetEnd.ToString("X4"));
-            Levels.Last().Pointer = Pointers.Last();
+            ReadLevel(LevelStartOffsets.Last(), LevelOffsetEnd.ToString("X4"), Pointers.Last());
         }
 
         /// <summary>
@@ -608,7 +607,7 @@ namespace Brarovex
         /// high nibble is the count, the low nibble the tile, giving count + 1 copies, so 0x25
         /// means three of tile 5.
         /// </summary>
-        private void ReadLevel(string beginning, string ending)
+        private void ReadLevel(string beginning, string ending, string pointer)
         {
             int beginningHex = System.Convert.ToInt32(beginning, 16);
             int endingHex = System.Convert.ToInt32(ending, 16);
@@ -723,6 +722,7 @@ namespace Brarovex
             }
 
             levelSaveData.StartOffset = beginning; 
+            levelSaveData.Pointer = pointer;
             // Stored as hex text, so a count of 42 becomes "2A".
             levelSaveData.Length = mapOffset.ToString("X2");
             levelSaveData.StartX = startX;
