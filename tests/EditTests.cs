@@ -123,7 +123,8 @@ namespace Brarovex.Tests
             {
                 string path = TestImage.Write(3);
                 form.OpenRom(path);
-                // Three levels of 22 bytes and 203 of 19 end at 0x7EE2, inside the level space.
+                // Three levels of 22 bytes and 203 of 19 end at 0x7EE2, inside the level space; the
+                // 204th added level, Level 207, passes its end.
                 for (int x = 0; x < 204; x++)
                     form.addLevelToolStripMenuItem.PerformClick();
                 form.SaveRom(path);
