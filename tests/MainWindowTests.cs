@@ -23,6 +23,10 @@ namespace Brarovex.Tests
         {
             using (TestForm form = new TestForm())
             {
+                // No level is read from an image whose level table is empty.
+                form.OpenRom(TestImage.Write(0));
+                Assert.Empty(form.levelList.Items);
+
                 form.OpenRom(TestImage.Write(2));
                 form.OpenRom(TestImage.Write(3));
 
