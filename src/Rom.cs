@@ -623,8 +623,8 @@ namespace Brarovex
 
             Array.Copy(RomData, beginningHex, fullMap, 0, levelLength);
 
-            int mapWidth = 0;
-            int mapHeight = 0;
+            int currentX = 0;
+            int currentY = 0;
             int mapOffset = 0;
             int theme = 0;
             int startX = 0;
@@ -678,30 +678,30 @@ namespace Brarovex
                     // Fills row by row. Once the last row is full, any extra copies are dropped.
                     for (int i = 0; i <= rep; i++)
                     {
-                        if (mapWidth < MapWidth && mapHeight < MapHeight)
+                        if (currentX < MapWidth && currentY < MapHeight)
                         {
-                            map[mapWidth, mapHeight] = value;
-                            if (mapWidth == MapWidth - 1 && mapHeight == MapHeight - 1)
-                                if(map[mapWidth, mapHeight] == 15)
-                                    map[mapWidth, mapHeight] = 00; //snag replacement on final block of castles
+                            map[currentX, currentY] = value;
+                            if (currentX == MapWidth - 1 && currentY == MapHeight - 1)
+                                if(map[currentX, currentY] == 15)
+                                    map[currentX, currentY] = 00; //snag replacement on final block of castles
 
-                            mapWidth++;
+                            currentX++;
                         }
-                        else if (mapHeight < MapHeight)
+                        else if (currentY < MapHeight)
                         {
                             // The row is full, so wrap to column 0 of the next row.
-                            mapWidth = 0;
-                            mapHeight++;
+                            currentX = 0;
+                            currentY++;
 
-                            if (mapHeight >= MapHeight)
+                            if (currentY >= MapHeight)
                             {
                                 break;
                             }
 
-                            map[mapWidth, mapHeight] = value;
-                            mapWidth++;
+                            map[currentX, currentY] = value;
+                            currentX++;
                         }
-                        if (mapWidth == MapWidth && mapHeight == MapHeight)
+                        if (currentX == MapWidth && currentY == MapHeight)
                         {
                             break;
                         }
@@ -710,7 +710,7 @@ namespace Brarovex
 
                 }
 
-                if (mapWidth == MapWidth && mapHeight == MapHeight)
+                if (currentX == MapWidth && currentY == MapHeight)
                 {
                     break;
                 }
