@@ -571,21 +571,20 @@ namespace Brarovex
 
             for (int x = 1; x < Pointers.Count; x++)
             {
-                int convertCurrentPointerToInt = System.Convert.ToInt32(Pointers[x], 16);
-                int convertPreviousPointerToInt = System.Convert.ToInt32(Pointers[x - 1], 16);
-                int convertCheckNewAddressLevelPassWithBit8SetToInt = System.Convert.ToInt32(Pointers[x], 16);
+                int currentPointer = System.Convert.ToInt32(Pointers[x], 16);
+                int previousPointer = System.Convert.ToInt32(Pointers[x - 1], 16);
 
 
                 // Converts a pointer to a file offset as pointer - 0x8000 + 0x10, so 0xEF7F
                 // becomes 0x6F8F. A pointer lower than the one before it gets 0x100 added.
-                if (convertCheckNewAddressLevelPassWithBit8SetToInt < convertPreviousPointerToInt)
+                if (currentPointer < previousPointer)
                 {
                     //we need to change the address lines if the current one is lower than the previous, we'll get a false positive.
-                    LevelStartOffsets.Add((convertCurrentPointerToInt - LengthOfRomRead + 0x10 + 0x100).ToString("X4"));
+                    LevelStartOffsets.Add((currentPointer - LengthOfRomRead + 0x10 + 0x100).ToString("X4"));
                 }
                 else
                 {
-                    LevelStartOffsets.Add((convertCurrentPointerToInt - LengthOfRomRead + 0x10).ToString("X4"));
+                    LevelStartOffsets.Add((currentPointer - LengthOfRomRead + 0x10).ToString("X4"));
                 }
 
             }
