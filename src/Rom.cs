@@ -336,11 +336,11 @@ namespace Brarovex
         {
 
             //Save the pointer changes
-            byte[] pointerBytes = new byte[110];
+            byte[] pointerBytes = new byte[LevelPointerOffsetEnd - LevelPointerOffsetStart];
             //Save the new level changes
-            byte[] levelBytes = new byte[3931];
+            byte[] levelBytes = new byte[LevelOffsetEnd - LevelOffsetStart];
             //Save the new enemy changes
-            byte[] enemyBytes = new byte[212];
+            byte[] enemyBytes = new byte[EnemyOffsetEnd - EnemyOffsetStart];
 
             List<byte> pointerData = new List<byte>();
 
@@ -446,7 +446,7 @@ namespace Brarovex
                 }
                 // enemyData is cumulative, so this marks the first level whose block ends past 212
                 // bytes. Everything after that is dropped.
-                if (enemyData.Count > 212 && enemyOverEdgeLimit == -1)
+                if (enemyData.Count > enemyBytes.Length && enemyOverEdgeLimit == -1)
                 {
                     //We hit the edge, set it
                     enemyOverEdgeLimit = x;
@@ -478,7 +478,7 @@ namespace Brarovex
         public int EnemyTruncationCalculation()
         {
             int enemyOverEdgeLimit = -1;
-            int enemySize = 212;
+            int enemySize = EnemyOffsetEnd - EnemyOffsetStart;
             
             int enemyDataLength = 0;
              for (int x = 0; x < Levels.Count; x++)
