@@ -204,9 +204,9 @@ namespace Brarovex
             //save start and end locations
             blockData.Add((byte)Levels[currentLevel].StartX);
             blockData.Add((byte)Levels[currentLevel].StartY);
-            blockData.Add((byte)0);
+            blockData.Add(0);
             blockData.Add((byte)Levels[currentLevel].EndX);
-            blockData.Add((byte)0);
+            blockData.Add(0);
             blockData.Add((byte)Levels[currentLevel].EndY);
 
 
@@ -239,7 +239,7 @@ namespace Brarovex
             }
 
             //save the EOL marker
-            blockData.Add((byte)0xFF);
+            blockData.Add(0xFF);
 
             // Besides a theme of 16 or more, 0xFF is the only entry that prints two digits, so the
             // string length stays even.
@@ -752,8 +752,7 @@ namespace Brarovex
             foreach (Level curLevel in Levels)
             {
                 // Every level gets a fresh grid, so a level without a block keeps an empty one.
-                string[,] tempEnemies = new string[MapWidth, MapHeight];
-                curLevel.Enemies = tempEnemies;
+                curLevel.Enemies = new string[MapWidth, MapHeight];
             }
 
             //start the conversion process
@@ -766,9 +765,9 @@ namespace Brarovex
                 if (levelCounter == Levels.Count)
                     return; //we're done
 
-                if (System.Convert.ToInt32(enemyData[x].ToString("X2"), 16) > 1 && expect == 0)
+                if (enemyData[x] > 1 && expect == 0)
                 {
-                    expect = System.Convert.ToInt32(enemyData[x].ToString("X2"), 16);
+                    expect = enemyData[x];
                     if (x + expect <= length)
                     {
 
