@@ -289,8 +289,8 @@ namespace Brarovex
                 // 0x6FF0 and end 0x7020 give 0xF010, which is stored as 0xEF10.
                 if (currentLevelStartOffset < 0x7010 && currentLevelEndOffset >= 0x7010)
                 {
-                    int xpointerInt = int.Parse(pointer, System.Globalization.NumberStyles.HexNumber);
-                    pointer = (xpointerInt - 0x100).ToString("X4");
+                    int pointerInt = int.Parse(pointer, System.Globalization.NumberStyles.HexNumber);
+                    pointer = (pointerInt - 0x100).ToString("X4");
                 }
 
                 tempPointers.Add(pointer);
